@@ -1,7 +1,6 @@
 using System.Reflection;
 using log4net;
 using NHibernate;
-using Dorvonor.Infrastructure.Core.Extensions;
 
 namespace Dorvonor.Infrastructure.Core.Repository
 {
@@ -19,7 +18,7 @@ namespace Dorvonor.Infrastructure.Core.Repository
         {
             // Resolved through the global service locator, so a factory must be registered before
             // any repository is built with this constructor, or construction fails.
-            IHibernateSessionFactory hibernateSessionFactory = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IHibernateSessionFactory>();
+            IHibernateSessionFactory hibernateSessionFactory = CommonServiceLocator.ServiceLocator.Current.GetInstance<IHibernateSessionFactory>();
             // Each repository built this way gets its own session manager; use the other
             // constructor to share one across repositories.
             _sessionManager = new HibernateSessionManager(hibernateSessionFactory);

@@ -51,9 +51,9 @@ namespace TelerikMvcApplication1.Controllers
             this.TryUpdateModel(Line);
 
             IList<ShoppingCartLine> Lines = this.GetLines();
-            // The bound quantity always goes onto the first line of a newly built list, whichever
-            // id was edited, because GetLines rebuilds the data on every call.
-            Lines.FirstOrDefault().Quantity = Line.Quantity;
+            // GetLines rebuilds the data on every call, so the bound quantity is copied onto the
+            // line with the edited id in the list that is sent back.
+            Lines.Where(i => i.ShoppingCartLineID == id).FirstOrDefault().Quantity = Line.Quantity;
             return View(new GridModel(Lines));
         }
 
@@ -68,7 +68,7 @@ namespace TelerikMvcApplication1.Controllers
         }
 
         /// <summary>
-        /// Always answers with an empty grid; the sample lines fetched above are not what is sent.
+        /// Answers the grid with the sample lines.
         /// </summary>
         [GridAction]
         public ActionResult SelectCustomerShoppingCartLineByAjax()
@@ -76,9 +76,7 @@ namespace TelerikMvcApplication1.Controllers
             IList<ShoppingCartLine> lines = this.GetLines();
             ViewData["SearchName"] = string.Empty;
 
-            IList<ShoppingCartLine> Lines = new List<ShoppingCartLine>();
-
-            return View(new GridModel(Lines));
+            return View(new GridModel(lines));
         }
 
 
@@ -179,11 +177,11 @@ namespace TelerikMvcApplication1.Controllers
 
 
         /// <summary>
-        /// The total is worked out by the FooterTotal partial view; this action passes it no model.
+        /// The total is worked out by the FooterTotal partial view from the lines passed to it.
         /// </summary>
         public ActionResult GetTotal()
         {
-            return PartialView("FooterTotal");
+            return PartialView("FooterTotal", this.GetLines());
         }
 
 

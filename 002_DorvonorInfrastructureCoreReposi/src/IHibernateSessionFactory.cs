@@ -1,0 +1,9 @@
+using NHibernate;
+
+namespace Dorvonor.Infrastructure.Core.Repository
+{
+    public interface IHibernateSessionFactory
+    {
+        ISession OpenSession();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dorvonor.Services.Model
+{
+    public class Contact
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dorvonor.Services.Model
+{
+    public class ProductModel
+    {
+        public string Name { get; set; }
+        public string Synopsis { get; set; }
+    }
+}
