@@ -7,8 +7,11 @@ FASTCGI_PORT=${FASTCGI_PORT:-9000}
 APP=$PWD/001_TelerikMvcApplication1/src
 RUN=/tmp/telerikmvcapplication1
 dotnet build "$APP" -v q -nologo
-[ -f $RUN/nginx.pid ] && nginx -p $RUN -c $RUN/nginx.conf -s stop || true
-[ -f $RUN/fastcgi.pid ] && kill $(cat $RUN/fastcgi.pid) 2>/dev/null || true
+if [ -f $RUN/fastcgi.pid ]; then
+    nginx -p $RUN -c $RUN/nginx.conf -s stop
+    kill $(cat $RUN/fastcgi.pid)
+    sleep 2
+fi 2>/dev/null || true
 mkdir -p $RUN
 cat > $RUN/nginx.conf <<CONF
 pid $RUN/nginx.pid;
@@ -35,4 +38,4 @@ for i in $(seq 60); do
     curl -sf -o /dev/null http://127.0.0.1:$PORT/ && break
     sleep 2
 done
-echo "Serving http://127.0.0.1:$PORT/"
+curl -sf -o /dev/null http://127.0.0.1:$PORT/ && echo "Serving http://127.0.0.1:$PORT/"
