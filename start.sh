@@ -4,7 +4,7 @@ set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
-APP=$PWD/001_TelerikMvcApplication1/src
+APP=$PWD/TelerikMvcApplication1/src
 RUN=/tmp/telerikmvcapplication1
 dotnet build "$APP" -v q -nologo
 if [ -f $RUN/fastcgi.pid ]; then
