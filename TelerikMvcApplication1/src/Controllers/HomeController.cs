@@ -113,8 +113,7 @@ namespace TelerikMvcApplication1.Controllers
             Line.Product.ProductModel.Name = "Face off";
             Line.Product.ProductModel.Synopsis = "aaaaaaaaaa aaaaaaaaaaaaa";
             Line.Product.InternalFileName = "PrinceOfPersia157351.jpg";
-            // Converts the string "1" to the decimal 1, the same value as the literal 1m.
-            Line.Quantity = Convert.ToDecimal("1");
+            Line.Quantity = 1m;
             Line.ShoppingCartLineID = 2;
             Line.RowVersion = 1;
 
@@ -146,7 +145,7 @@ namespace TelerikMvcApplication1.Controllers
             Line.Product.ProductModel.Name = "Face off";
             Line.Product.ProductModel.Synopsis = "aaaaaaaaaa aaaaaaaaaaaaa";
             Line.Product.InternalFileName = "PrinceOfPersia157351.jpg";
-            Line.Quantity = Convert.ToDecimal("1");
+            Line.Quantity = 1m;
             Line.ShoppingCartLineID = 3;
 
             Line.RowVersion = 1;
